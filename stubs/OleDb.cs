@@ -71,10 +71,6 @@ namespace System.Data.OleDb
             {
                 Sqlite.CommandText = value;
             }
-            get
-            {
-                return Sqlite.CommandText;
-            }
         }
         public OleDbTransaction Transaction
         {
