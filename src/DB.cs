@@ -32,6 +32,8 @@ namespace DataBase
         //if error return 1;
         public int DBConnect(string ConnectionLine)
         {
+            // The connection of an earlier call is closed before it is replaced.
+            connect?.Close();
             connect = new OleDbConnection(ConnectionLine);
             try
             {

@@ -21,6 +21,13 @@ namespace DataBase.Tests
             Connected();
             string missing = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Assert.Equal(1, new DB().DBConnect("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + missing));
+
+            // Connecting again closes the earlier connection, so this process holds the file open once.
+            string file = Path.GetTempFileName();
+            DB db = new DB();
+            db.DBConnect("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file);
+            db.DBConnect("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file);
+            Assert.Single(Directory.GetFiles("/proc/self/fd"), fd => new FileInfo(fd).LinkTarget == file);
         }
 
         [Fact]
