@@ -51,9 +51,9 @@ namespace DataBase
         }
         //--------------------------------------------------
         //connection command with the database
-        private OleDbCommand DBCommand(OleDbConnection cmd)
+        private OleDbCommand DBCommand(OleDbConnection connection)
         {
-            return cmd.CreateCommand();
+            return connection.CreateCommand();
         }
         //--------------------------------------------------
         //execute the command that returns no data
