@@ -100,9 +100,9 @@ namespace DataBase
         public System.Data.DataSet DBDataSet(string Sql)
         {
             // The adapter opens and closes the connection itself if it is closed.
-            OleDbDataAdapter OleDbDataAdapter1 = new OleDbDataAdapter(Sql, connect);
+            OleDbDataAdapter DataAdapterOleDb = new OleDbDataAdapter(Sql, connect);
             DataSet DataSet = new DataSet();
-            OleDbDataAdapter1.Fill(DataSet);
+            DataAdapterOleDb.Fill(DataSet);
             return DataSet;
         }
         public ArrayList ShowDataRow(System.Data.DataTable tbl)
